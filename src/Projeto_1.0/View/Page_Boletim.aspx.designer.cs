@@ -1,0 +1,6 @@
+namespace Projeto_Escola {
+    
+    
+    public partial class Page_Boletim {
+    }
+}

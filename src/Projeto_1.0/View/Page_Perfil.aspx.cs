@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Projeto_Escola.Util;
+
+namespace Projeto_Escola
+{
+    public partial class Page_Perfil : PageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            int cdUsuario = Convert.ToInt32(Session["cdUsuario"]);
+            string executionPath = Request.CurrentExecutionFilePath;
+            executionPath = executionPath.Remove(0, executionPath.IndexOf("/") + 1);
+
+            if (!VerificaPermissoes(cdUsuario, executionPath))
+            {
+                Response.Redirect("~/Page_Login.aspx");
+            }
+        }
+
+        protected void btn_voltar_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void btn_SalvarPerfil_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void btn_CancelarPerfil_Click(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

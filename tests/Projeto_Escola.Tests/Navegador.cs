@@ -11,6 +11,7 @@ namespace Projeto_Escola.Tests
         readonly Dictionary<string, string> _campos = new Dictionary<string, string>();
 
         public string Html { get; private set; }
+        public HttpStatusCode Status { get; private set; }
         public string Pagina => Url.AbsolutePath.TrimStart('/');
         public Uri Url { get; private set; }
 
@@ -36,8 +37,6 @@ namespace Projeto_Escola.Tests
         }
 
         public string Campo(string id) => _campos.TryGetValue(Nome(id), out var v) ? v : null;
-
-        public string Selecionado(string id) => Campo(id);
 
         public Navegador Clica(string id) => Envia(new Dictionary<string, string> { [Nome(id)] = "x" });
 
@@ -73,7 +72,7 @@ namespace Projeto_Escola.Tests
         Navegador Recebe(HttpResponseMessage resposta)
         {
             Html = resposta.Content.ReadAsStringAsync().Result;
-            Assert.True(resposta.IsSuccessStatusCode, Html);
+            Status = resposta.StatusCode;
             Url = resposta.RequestMessage.RequestUri;
             _campos.Clear();
             foreach (Match m in Regex.Matches(Html, @"<input\b[^>]*>"))

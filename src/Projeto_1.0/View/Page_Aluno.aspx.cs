@@ -124,7 +124,7 @@ namespace Projeto_Escola
                     objAluno.matricula = Convert.ToInt32(txtMatricula.Text.Trim());
                     objAluno.aluno = txtAluno.Text.Trim();
                     objAluno.email = txtEmail.Text.Trim();
-                    objAluno.telefone = txtTelefone.Text.Trim();
+                    objAluno.telefone = txtTelefone.Text.Trim().Replace("(", "").Replace(")", "").Replace("-", "");
                     objAluno.dataNascimento = Convert.ToDateTime(txtDataNascimento.Text.Trim());
                     objAluno.logTime = DateTime.Now;
                     objAluno.cdUsuario = 1;
@@ -160,7 +160,7 @@ namespace Projeto_Escola
 
         protected void btn_voltar_Click(object sender, EventArgs e)
         {
-
+            btn_CancelarAluno_Click(sender, e);
         }
     }
 }

@@ -113,7 +113,7 @@ namespace Projeto_Escola
 
                 professor.professor = txtProfessor.Text.Trim();
                 professor.email = txtEmail.Text.Trim();
-                professor.telefone = txtTelefone.Text.Trim();
+                professor.telefone = txtTelefone.Text.Trim().Replace("(", "").Replace(")", "").Replace("-", "");
 
                 string format = "dd/MM/yyyy";
 

@@ -50,7 +50,7 @@ namespace Projeto_Escola.Tests
 
     public class ProfessorTests
     {
-        static Navegador CadastraProfessor(string nome, string nascimento) =>
+        internal static Navegador CadastraProfessor(string nome, string nascimento) =>
             new Navegador().Entra().Abre("Page_Professor.aspx").Clica("btn_CadastrarProfessor")
                 .Preenche("txtProfessor", nome).Preenche("txtDataNascimento", nascimento)
                 .Preenche("txtEmail", "prof@escola.com.br").Preenche("txtTelefone", "1144445555").Clica("btn_SalvarProfessor");

@@ -36,6 +36,13 @@ namespace Projeto_Escola.Tests
             return this;
         }
 
+        /// <summary>Escolhe numa lista a opção com o texto dado.</summary>
+        public Navegador Escolhe(string id, string texto)
+        {
+            var lista = Regex.Match(Html, @"<select\b[^>]*name=""" + Regex.Escape(Nome(id)) + @"""[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
+            return Preenche(id, Regex.Match(WebUtility.HtmlDecode(lista), @"value=""([^""]*)"">" + Regex.Escape(texto) + "<").Groups[1].Value);
+        }
+
         public string Campo(string id) => _campos.TryGetValue(Nome(id), out var v) ? v : null;
 
         public Navegador Clica(string id) => Envia(new Dictionary<string, string> { [Nome(id)] = "x" });

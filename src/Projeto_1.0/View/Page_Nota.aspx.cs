@@ -32,6 +32,7 @@ namespace Projeto_Escola
                 ddlBimestre.SelectedValue = objNota.cdBimestre.ToString();
                 ddlMateria.SelectedValue = objNota.cdMateria.ToString();
                 ddlTurma.SelectedValue = objNota.cdTurma.ToString();
+                PopulaDdlAluno(objNota.cdTurma);
                 ddlAluno.SelectedValue = objNota.cdAluno.ToString();
             }
         }
@@ -133,6 +134,7 @@ namespace Projeto_Escola
                 objNota.cdMateria = Convert.ToInt32(ddlMateria.SelectedValue);
                 objNota.cdTurma = Convert.ToInt32(ddlTurma.SelectedValue);
                 objNota.cdAluno = Convert.ToInt32(ddlAluno.SelectedValue);
+                objNota.nota = Convert.ToDecimal(txtNota.Text.Trim());
                 objNota.deleted = false;
 
                 if (String.IsNullOrEmpty(hdfId.Value))
@@ -182,7 +184,7 @@ namespace Projeto_Escola
         }
         protected void GridNota_ItemCommand(object sender, GridCommandEventArgs e)
         {
-            int cdId = Convert.ToInt32(((System.Collections.Hashtable)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])["cdAluno"]);
+            int cdId = Convert.ToInt32(((System.Collections.Hashtable)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])["cdNota"]);
 
             switch (e.CommandName)
             {
@@ -198,7 +200,7 @@ namespace Projeto_Escola
                 case "opExcluir":
                     using (var banco = new db_SistemaEscolaEntities())
                     {
-                        var objAluno = banco.tb_aluno.Where(obj => obj.cdAluno == cdId).FirstOrDefault();
+                        var objAluno = banco.tb_nota.Where(obj => obj.cdNota == cdId).FirstOrDefault();
                         if (objAluno != null)
                         {
                             objAluno.deleted = true;

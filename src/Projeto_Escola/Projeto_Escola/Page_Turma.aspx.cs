@@ -258,7 +258,7 @@ namespace Projeto_Escola
 
         protected void btn_voltar_Click(object sender, EventArgs e)
         {
-            Framework.EscondePaineis(PnlCadastroAlunoTurma);
+            Framework.EscondePaineis(pnlCadastroTurma);
             pnlGridTurma.Visible = true;
             AtualizaGrid();
         }

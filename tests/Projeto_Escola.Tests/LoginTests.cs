@@ -24,6 +24,14 @@ namespace Projeto_Escola.Tests
         }
 
         [Fact]
+        public void MasterPage_LinksDoCabecalho()
+        {
+            var navegador = new Navegador().Entra();
+            Assert.Equal("Page_Perfil.aspx", navegador.PostBack("lblMeuPerfil").Pagina);
+            Assert.Equal("Page_Home.aspx", navegador.PostBack("lnk_headerTitle").Pagina);
+        }
+
+        [Fact]
         public void Sair_EncerraASessao()
         {
             var navegador = new Navegador().Entra().PostBack("lblSair");

@@ -57,13 +57,11 @@ namespace Telerik.Web.UI
 
     public class GridTableView
     {
-        private readonly GridColumnCollection _columns = new GridColumnCollection();
-
         [TypeConverter(typeof(StringArrayConverter))]
         public string[] DataKeyNames { get; set; }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
-        public GridColumnCollection Columns { get { return _columns; } }
+        public GridColumnCollection Columns { get; } = new GridColumnCollection();
 
         /// <summary>Chaves (DataKeyNames) de cada linha, na ordem das linhas.</summary>
         public List<Hashtable> DataKeyValues { get; } = new List<Hashtable>();

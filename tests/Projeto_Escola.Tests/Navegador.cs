@@ -11,7 +11,6 @@ namespace Projeto_Escola.Tests
         readonly Dictionary<string, string> _campos = new Dictionary<string, string>();
 
         public string Html { get; private set; }
-        public HttpStatusCode Status { get; private set; }
         public string Pagina => Url.AbsolutePath.TrimStart('/');
         public Uri Url { get; private set; }
 
@@ -56,7 +55,7 @@ namespace Projeto_Escola.Tests
         {
             var linha = Regex.Matches(Html, "<tr>.*?</tr>", RegexOptions.Singleline).Select(m => WebUtility.HtmlDecode(m.Value)).First(l => l.Contains(textoDaLinha));
             var link = Regex.Match(linha, @"__doPostBack\('([^']*)','(" + comando + @"\$\d+)'\)");
-            return Envia(new Dictionary<string, string> { ["__EVENTTARGET"] = link.Groups[1].Value, ["__EVENTARGUMENT"] = link.Groups[2].Value });
+            return PostBack(link.Groups[1].Value, link.Groups[2].Value);
         }
 
         public bool Mostra(string texto) => WebUtility.HtmlDecode(Html).Contains(texto);
@@ -71,7 +70,7 @@ namespace Projeto_Escola.Tests
 
         Navegador Envia(Dictionary<string, string> extras)
         {
-            var dados = _campos.Concat(extras.Where(e => !_campos.ContainsKey(e.Key))).ToDictionary(k => k.Key, v => v.Value);
+            var dados = new Dictionary<string, string>(_campos);
             foreach (var e in extras) dados[e.Key] = e.Value;
             return Recebe(_http.PostAsync(Url, new FormUrlEncodedContent(dados)).Result);
         }
@@ -79,7 +78,6 @@ namespace Projeto_Escola.Tests
         Navegador Recebe(HttpResponseMessage resposta)
         {
             Html = resposta.Content.ReadAsStringAsync().Result;
-            Status = resposta.StatusCode;
             Url = resposta.RequestMessage.RequestUri;
             _campos.Clear();
             foreach (Match m in Regex.Matches(Html, @"<input\b[^>]*>"))

@@ -2,7 +2,7 @@
 # Compila, inicia o sistema num banco novo e em portas próprias, roda os testes e encerra tudo.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-export PORTA_WEB=18080 PORTA_SQL=14331 BANCO=.run/teste.db
+export PORTA_WEB=18080 PORTA_SQL=14331 BANCO=$PWD/.run/teste.db
 rm -f .run/teste.db*
 mkdir -p .run
 ./run.sh > .run/teste.log 2>&1 &

@@ -1,12 +1,14 @@
+using Microsoft.Data.Sqlite;
+
 namespace Projeto_Escola.Tests
 {
     public class AlunoTests
     {
-        internal static Navegador CadastraAluno(string nome)
+        internal static Navegador CadastraAluno(string nome, Navegador navegador = null)
         {
-            return new Navegador().Entra().Abre("Page_Aluno.aspx").Clica("btn_CadastrarAluno")
+            return (navegador ?? new Navegador().Entra()).Abre("Page_Aluno.aspx").Clica("btn_CadastrarAluno")
                 .Preenche("txtMatricula", "2024").Preenche("txtAluno", nome).Preenche("txtDataNascimento", "25/12/2010")
-                .Preenche("txtEmail", "aluno@escola.com.br").Preenche("txtTelefone", "1133334444").Clica("btn_SalvarAluno");
+                .Preenche("txtEmail", "aluno@escola.com.br").Preenche("txtTelefone", "(11) 3333-4444").Clica("btn_SalvarAluno");
         }
 
         [Fact]
@@ -50,10 +52,10 @@ namespace Projeto_Escola.Tests
 
     public class ProfessorTests
     {
-        internal static Navegador CadastraProfessor(string nome, string nascimento) =>
-            new Navegador().Entra().Abre("Page_Professor.aspx").Clica("btn_CadastrarProfessor")
+        internal static Navegador CadastraProfessor(string nome, string nascimento, Navegador navegador = null) =>
+            (navegador ?? new Navegador().Entra()).Abre("Page_Professor.aspx").Clica("btn_CadastrarProfessor")
                 .Preenche("txtProfessor", nome).Preenche("txtDataNascimento", nascimento)
-                .Preenche("txtEmail", "prof@escola.com.br").Preenche("txtTelefone", "1144445555").Clica("btn_SalvarProfessor");
+                .Preenche("txtEmail", "prof@escola.com.br").Preenche("txtTelefone", "(11) 4444-5555").Clica("btn_SalvarProfessor");
 
         [Fact]
         public void Professor_CadastraEditaEExclui()
@@ -80,9 +82,9 @@ namespace Projeto_Escola.Tests
 
     public class UsuarioTests
     {
-        internal static Navegador CadastraUsuario(string nome, string email, bool administrador) =>
+        internal static Navegador CadastraUsuario(string nome, string email, bool administrador, string senha = "senha123") =>
             new Navegador().Entra().Abre("Page_Usuario.aspx").Clica("btn_CadastrarUsuario")
-                .Preenche("txtUsuario", nome).Preenche("txtEmail", email).Preenche("txtSenha", "senha123")
+                .Preenche("txtUsuario", nome).Preenche("txtEmail", email).Preenche("txtSenha", senha)
                 .Marca("cblTipoUsuario", administrador).Clica("btn_SalvarUsuario");
 
         [Fact]
@@ -98,6 +100,41 @@ namespace Projeto_Escola.Tests
             navegador.Marca("cblTipoUsuario", false).Clica("btn_SalvarUsuario");
             Assert.True(navegador.Mostra(nome + "@escola.com.br</td><td>2</td><td>Comum"));
             Assert.False(navegador.Comando(nome, "opExcluir").Mostra(nome));
+        }
+
+        /// <summary>Cadastra um usuário comum com permissão em todas as páginas, dada no banco (o sistema não tem tela de permissões).</summary>
+        internal static string CadastraUsuarioComPermissoes(string senha)
+        {
+            string email = Guid.NewGuid().ToString("N") + "@escola.com.br";
+            CadastraUsuario("Usuario " + email, email, false, senha);
+            using (var conexao = new SqliteConnection("Data Source=" + Environment.GetEnvironmentVariable("BANCO")))
+            {
+                conexao.Open();
+                var comando = conexao.CreateCommand();
+                comando.CommandText = "INSERT INTO tb_usuario_permissao (cdPermissao, cdUsuario, caminho) " +
+                                      "SELECT p.cdPermissao, u.cdUsuario, p.caminho FROM tb_permissao AS p, tb_usuario AS u WHERE u.email = $email";
+                comando.Parameters.AddWithValue("$email", email);
+                comando.ExecuteNonQuery();
+            }
+            return email;
+        }
+
+        [Fact]
+        public void Usuario_EntraComASenhaComoDigitada_EExcluidoNaoEntraMais()
+        {
+            string email = CadastraUsuarioComPermissoes(" senha 123 ");
+            Assert.Equal("Page_Home.aspx", new Navegador().Entra(email, " senha 123 ").Pagina);
+            new Navegador().Entra().Abre("Page_Usuario.aspx").Comando(email, "opExcluir");
+            Assert.Equal("Page_Login.aspx", new Navegador().Entra(email, " senha 123 ").Pagina);
+        }
+
+        [Fact]
+        public void Usuario_AlunoEProfessorQueCadastra_FicamEmSeuNome()
+        {
+            string email = CadastraUsuarioComPermissoes("senha123");
+            var navegador = new Navegador().Entra(email, "senha123");
+            Assert.True(AlunoTests.CadastraAluno("Aluno " + Guid.NewGuid().ToString("N"), navegador).Mostra("<td>Usuario " + email + "</td>"));
+            Assert.True(ProfessorTests.CadastraProfessor("Professor " + Guid.NewGuid().ToString("N"), "01/01/1980", navegador).Mostra("<td>Usuario " + email + "</td>"));
         }
 
         [Fact]

@@ -18,6 +18,18 @@ namespace Projeto_Escola.Tests
         }
 
         [Fact]
+        public void Perfil_UsuarioComumNaoViraAdministrador_ESenhaFicaComoDigitada()
+        {
+            string email = UsuarioTests.CadastraUsuarioComPermissoes("senha123");
+            var navegador = new Navegador().Entra(email, "senha123").Abre("Page_Perfil.aspx")
+                .Marca("cblTipoUsuario", true).Preenche("txtSenha", "nova senha ").Clica("btn_SalvarPerfil");
+            Assert.True(navegador.Alerta("Salvo com Sucesso!"));
+            var perfil = new Navegador().Entra(email, "nova senha ").Abre("Page_Perfil.aspx");
+            Assert.Equal("Page_Perfil.aspx", perfil.Pagina);
+            Assert.Null(perfil.Campo("cblTipoUsuario"));
+        }
+
+        [Fact]
         public void Perfil_VoltarECancelar_VaoParaHome()
         {
             var navegador = new Navegador().Entra();

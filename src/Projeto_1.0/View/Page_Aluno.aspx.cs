@@ -124,10 +124,10 @@ namespace Projeto_Escola
                     objAluno.matricula = Convert.ToInt32(txtMatricula.Text.Trim());
                     objAluno.aluno = txtAluno.Text.Trim();
                     objAluno.email = txtEmail.Text.Trim();
-                    objAluno.telefone = txtTelefone.Text.Trim().Replace("(", "").Replace(")", "").Replace("-", "");
+                    objAluno.telefone = txtTelefone.Text.Trim().Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "");
                     objAluno.dataNascimento = Convert.ToDateTime(txtDataNascimento.Text.Trim());
                     objAluno.logTime = DateTime.Now;
-                    objAluno.cdUsuario = 1;
+                    objAluno.cdUsuario = Convert.ToInt32(Session["cdUsuario"]);
                     objAluno.deleted = false;
 
                     if (String.IsNullOrEmpty(hdfId.Value))

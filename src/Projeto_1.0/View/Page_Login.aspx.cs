@@ -38,7 +38,7 @@ namespace Projeto_Escola
             {
                 var usuario = new tb_usuario();
 
-                var results = banco.tb_usuario.Where(objUsuarios => objUsuarios.email == _login && objUsuarios.senha == _senha)
+                var results = banco.tb_usuario.Where(objUsuarios => objUsuarios.email == _login && objUsuarios.senha == _senha && !objUsuarios.deleted)
                     .Select(objUsuarios => new
                     {
                         objUsuarios.cdUsuario,

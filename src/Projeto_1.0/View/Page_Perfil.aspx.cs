@@ -59,8 +59,10 @@ namespace Projeto_Escola
 
                 usuario.usuario = txtUsuario.Text.Trim();
                 usuario.email = txtEmail.Text.Trim();
-                usuario.senha = txtSenha.Text.Trim();
-                usuario.cdTipoUsuario = cblTipoUsuario.Checked ? 1 : 2;
+                usuario.senha = txtSenha.Text;
+                // Só o administrador (tipo 1) muda o tipo de usuário
+                if (usuario.cdTipoUsuario == 1)
+                    usuario.cdTipoUsuario = cblTipoUsuario.Checked ? 1 : 2;
 
                 db.SaveChanges();
 

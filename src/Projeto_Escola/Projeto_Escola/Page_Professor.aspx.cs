@@ -113,7 +113,7 @@ namespace Projeto_Escola
 
                 professor.professor = txtProfessor.Text.Trim();
                 professor.email = txtEmail.Text.Trim();
-                professor.telefone = txtTelefone.Text.Trim().Replace("(", "").Replace(")", "").Replace("-", "");
+                professor.telefone = txtTelefone.Text.Trim().Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "");
 
                 string format = "dd/MM/yyyy";
 
@@ -127,7 +127,7 @@ namespace Projeto_Escola
                 }
                 
                 professor.logTime = DateTime.Now;
-                professor.cdUsuario = 1; 
+                professor.cdUsuario = Convert.ToInt32(Session["cdUsuario"]);
                 professor.deleted = false;
 
                 if (string.IsNullOrEmpty(hdfId.Value))

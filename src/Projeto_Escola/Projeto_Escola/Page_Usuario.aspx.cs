@@ -128,7 +128,7 @@ namespace Projeto_Escola
 
                 usuario.usuario = txtUsuario.Text.Trim();
                 usuario.email = txtEmail.Text.Trim();
-                usuario.senha = txtSenha.Text.Trim();
+                usuario.senha = txtSenha.Text;
                 if (cblTipoUsuario.Checked == true)
                 {
                     usuario.cdTipoUsuario = 1; 

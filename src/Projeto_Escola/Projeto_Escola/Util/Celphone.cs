@@ -65,7 +65,7 @@ namespace Projeto_Escola.Util
         /// </summary>
         public static bool ValidaTelefone(string _telefone)
         {
-            string telefoneNumerico = _telefone.Trim().Replace("(", "").Replace(")", "").Replace("-", "");
+            string telefoneNumerico = _telefone.Trim().Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "");
 
             if ((telefoneNumerico.Length <= 9) || (telefoneNumerico.Length >= 12))
             {

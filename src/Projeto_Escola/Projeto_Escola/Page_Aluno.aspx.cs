@@ -70,7 +70,7 @@ namespace Projeto_Escola
         }
         protected void GridAlunos_ItemCommand(object sender, Telerik.Web.UI.GridCommandEventArgs e)
         {
-            int cdId = Convert.ToInt32(((System.Collections.Hashtable)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])["cdAluno"]);
+            int cdId = Convert.ToInt32(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["cdAluno"]);
 
             switch (e.CommandName)
             {

@@ -36,8 +36,6 @@ namespace Projeto_Escola
         {
             using (var banco = new db_SistemaEscolaEntities())
             {
-                var usuario = new tb_usuario();
-
                 var results = banco.tb_usuario.Where(objUsuarios => objUsuarios.email == _login && objUsuarios.senha == _senha && !objUsuarios.deleted)
                     .Select(objUsuarios => new
                     {
@@ -50,8 +48,8 @@ namespace Projeto_Escola
                 if (results != null)
                 {
                     Session["Autenticado"] = 1;
-                    Session["NomeUsuario"] = results.Nome.ToString().Trim();
-                    Session["EmailUsuario"] = results.Email.ToString();
+                    Session["NomeUsuario"] = results.Nome.Trim();
+                    Session["EmailUsuario"] = results.Email;
                     Session["cdUsuario"] = results.cdUsuario.ToString();
                     return true;
                 }

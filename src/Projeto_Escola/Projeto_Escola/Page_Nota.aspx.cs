@@ -52,9 +52,11 @@ namespace Projeto_Escola
                                                           "INNER JOIN tb_bimestre AS bm ON nt.cdBimestre = bm.cdBimestre " +
                                                           "INNER JOIN tb_materia AS mt ON nt.cdMateria = mt.cdMateria " +
                                                           "INNER JOIN tb_aluno AS a ON nt.cdAluno = a.cdAluno " +
-                                                          "INNER JOIN tb_turma As tm ON nt.cdTurma = tm.cdTurma " +                                                          "WHERE nt.deleted = 0 " +
+                                                          "INNER JOIN tb_turma As tm ON nt.cdTurma = tm.cdTurma " +
+                                                          "WHERE nt.deleted = 0 " +
                                                                 "AND a.deleted = 0 " +
-                                                                "AND tm.deleted = 0");                       GridNota.DataBind();
+                                                                "AND tm.deleted = 0");
+            GridNota.DataBind();
         }
         protected void PopulaDdlBimestre()
         {
@@ -83,7 +85,6 @@ namespace Projeto_Escola
         }
         protected void PopulaDdlAluno(int _cdId)
         {
-            int cdId = _cdId;
             ddlAluno.DataSource = Framework.GetDataTable($"SELECT a.cdAluno, " +
                                                                      "a.aluno, " +
                                                                      "t.cdTurma, " +
@@ -93,7 +94,7 @@ namespace Projeto_Escola
                                                               "FROM tb_aluno AS a " +
                                                               "INNER JOIN tb_aluno_turma AS at ON a.cdAluno = at.cdAluno " +
                                                               "INNER JOIN tb_turma AS t ON at.cdTurma =  t.cdTurma " +
-                                                              $"WHERE at.cdTurma = {(cdId)};");
+                                                              $"WHERE at.cdTurma = {_cdId};");
             ddlAluno.DataBind();
             ddlAluno.Items.Insert(0, new ListItem("- SELECIONE -", "0"));
         }
@@ -184,7 +185,7 @@ namespace Projeto_Escola
         }
         protected void GridNota_ItemCommand(object sender, GridCommandEventArgs e)
         {
-            int cdId = Convert.ToInt32(((System.Collections.Hashtable)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])["cdNota"]);
+            int cdId = Convert.ToInt32(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["cdNota"]);
 
             switch (e.CommandName)
             {

@@ -20,9 +20,7 @@ namespace Projeto_Escola
             using (db_SistemaEscolaEntities db = new db_SistemaEscolaEntities())
             {
                 hdfId.Value = _cdId.ToString();
-                int cdId = _cdId;
-
-                var model = db.tb_professor.Where(c => c.cdProfessor == cdId).FirstOrDefault();
+                var model = db.tb_professor.Where(c => c.cdProfessor == _cdId).FirstOrDefault();
 
                 if (model == null)
                     throw new Exception("Erro na consulta, por favor contate o administrador");
@@ -63,8 +61,7 @@ namespace Projeto_Escola
         protected void GridProfessores_ItemCommand(object sender, GridCommandEventArgs e)
         {
             int cdId = Convert.ToInt32(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["cdProfessor"]);
-            string command = e.CommandName;
-            switch (command)
+            switch (e.CommandName)
             {
                 case "opSelecionar":
 

@@ -24,9 +24,7 @@ namespace Projeto_Escola
             using (db_SistemaEscolaEntities db = new db_SistemaEscolaEntities())
             {
                 hdfId.Value = _cdId.ToString();
-                int cdId = _cdId;
-
-                var model = db.tb_turma.Where(c => c.cdTurma == cdId).FirstOrDefault();
+                var model = db.tb_turma.Where(c => c.cdTurma == _cdId).FirstOrDefault();
 
                 if (model == null)
                     throw new Exception("Erro na consulta, por favor contate o administrador");
@@ -45,8 +43,7 @@ namespace Projeto_Escola
         }
         protected void AtualizaGridGerenciamentoTurma(int _cdId)
         {
-            int cdId = _cdId;
-            string query = string.Format("SELECT at.cdAluno, at.cdTurma, a.cdAluno, a.aluno, a.email, a.dataNascimento FROM tb_aluno_turma AS at INNER JOIN tb_aluno AS a ON at.cdAluno = a.cdAluno WHERE cdTurma = {0}", cdId);
+            string query = string.Format("SELECT at.cdAluno, at.cdTurma, a.cdAluno, a.aluno, a.email, a.dataNascimento FROM tb_aluno_turma AS at INNER JOIN tb_aluno AS a ON at.cdAluno = a.cdAluno WHERE cdTurma = {0}", _cdId);
             GridGerenciamentoTurma.DataSource = Framework.GetDataTable(query);
             GridGerenciamentoTurma.DataBind();
         }
@@ -104,8 +101,7 @@ namespace Projeto_Escola
         {
             int cdId = Convert.ToInt32(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["cdTurma"]);
             hdfIdGerenciamentoTurma.Value = cdId.ToString();
-            string command = e.CommandName;
-            switch (command)
+            switch (e.CommandName)
             {
                 case "opSelecionar":
                     Framework.EscondePaineis(pnlGridTurma);

@@ -19,9 +19,7 @@ namespace Projeto_Escola
             using (db_SistemaEscolaEntities db = new db_SistemaEscolaEntities())
             {
                 hdfId.Value = _cdId.ToString();
-                int cdId = _cdId;
-
-                var model = db.tb_usuario.Where(c => c.cdUsuario == cdId).FirstOrDefault();
+                var model = db.tb_usuario.Where(c => c.cdUsuario == _cdId).FirstOrDefault();
 
                 if (model == null)
                     throw new Exception("Erro na consulta, por favor contate o administrador");
@@ -72,8 +70,7 @@ namespace Projeto_Escola
         protected void GridUsuarios_ItemCommand(object sender, GridCommandEventArgs e)
         {
             int cdId = Convert.ToInt32(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["cdUsuario"]);
-            string command = e.CommandName;
-            switch (command)
+            switch (e.CommandName)
             {
                 case "opSelecionar":
 
